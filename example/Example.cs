@@ -20,8 +20,9 @@ while ((count = server.Read(buffer.Buffer, 0, buffer.Buffer.Length)) > 0)
     buffer.AddToStream(count);
 }
 await client;
-var received = buffer.Message.Split(Constants.DELIMITER);
-Console.WriteLine("Message: " + buffer.Message);
+var message = buffer.Message;
+var received = message.Split(Constants.DELIMITER);
+Console.WriteLine("Message: " + message);
 Console.WriteLine("Command: " + JsonConvert.DeserializeObject<Command>(received[0]));
 Console.WriteLine("Target: " + JsonConvert.DeserializeObject<Target>(received[1]));
 foreach (var field in received.Skip(2))
